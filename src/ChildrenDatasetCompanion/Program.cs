@@ -13,7 +13,7 @@ namespace ChildrenDatasetCompanion
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new FormIntro());
+            Application.Run(new FormMain());
         }
     }
 }

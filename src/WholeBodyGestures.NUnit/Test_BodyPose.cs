@@ -1,6 +1,7 @@
 using NUnit.Framework;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 
 namespace WholeBodyGestures.NUnit
 {
@@ -170,6 +171,29 @@ namespace WholeBodyGestures.NUnit
             Assert.AreEqual(false, pose_1.IsEmpty());
             pose_1.Joints.RemoveAt(pose_1.Joints.Count - 1);
             Assert.AreEqual(true, pose_1.IsEmpty());
+        }
+
+        /// <summary>
+        /// Check the 'ToBitmap()' method of the 'BodyPose' class: white background, left hand in orange, right hand in dark red
+        /// </summary>
+        [Test]
+        public void Test_ToBitmap()
+        {
+            BodyPose pose_1 = new BodyPose();
+            for (int j = 0; j < 20; j++)
+            {
+                pose_1.Joints.Add(new Point3D(0.3 * (j % 5) - 0.6, 0.3 * (j / 5) - 0.45, 2, (JointType)j));
+            }
+
+            Bitmap picture = pose_1.ToBitmap(400, 300, new BodyPose.BodyPoseToBitmapDrawingSettings(2, 4));
+
+            Assert.AreEqual(400, picture.Width);
+            Assert.AreEqual(300, picture.Height);
+            Assert.AreEqual(Color.White.ToArgb(), picture.GetPixel(1, 1).ToArgb());
+            Point3D left = pose_1.Joints[(int)JointType.HandLeft];
+            Point3D right = pose_1.Joints[(int)JointType.HandRight];
+            Assert.AreEqual(Color.Orange.ToArgb(), picture.GetPixel((int)((left.X + 1) / 2 * 400), (int)((left.Y + 1) / 2 * 300)).ToArgb());
+            Assert.AreEqual(Color.DarkRed.ToArgb(), picture.GetPixel((int)((right.X + 1) / 2 * 400), (int)((right.Y + 1) / 2 * 300)).ToArgb());
         }
     }
 }

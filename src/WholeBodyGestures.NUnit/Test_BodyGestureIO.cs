@@ -1,0 +1,67 @@
+using NUnit.Framework;
+using System.Collections.Generic;
+using System.IO;
+
+namespace WholeBodyGestures.NUnit
+{
+    [TestFixture]
+    class Test_BodyGestureIO
+    {
+        /// <summary>
+        /// Makes a gesture of 20-joint poses, 33 ms apart, whose joints are moved by 'offset' along X
+        /// </summary>
+        public static BodyGesture MakeGesture(string name, int numPoses, double offset)
+        {
+            BodyGesture gesture = new BodyGesture() { Name = name };
+            for (int i = 0; i < numPoses; i++)
+            {
+                BodyPose pose = new BodyPose() { Timestamp = 33 * i };
+                for (int j = 0; j < 20; j++)
+                {
+                    pose.Joints.Add(new Point3D(0.01 * i * offset + 0.1 * (j % 5), 0.1 * (j / 5), 2 + 0.01 * j, (JointType)j));
+                }
+                gesture.Poses.Add(pose);
+            }
+            return gesture;
+        }
+
+        /// <summary>
+        /// Test 'ReadDataset()' on a folder of participant folders written with 'WriteBodyGesture()'
+        /// </summary>
+        [Test]
+        public void Test_ReadDataset()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            try
+            {
+                for (int p = 1; p <= 4; p++)
+                {
+                    string participantFolder = Path.Combine(folder, p.ToString());
+                    Directory.CreateDirectory(participantFolder);
+                    BodyGestureIO.WriteBodyGesture(Path.Combine(participantFolder, "1.xml"), MakeGesture("p" + p + "-a", 3, p));
+                    BodyGestureIO.WriteBodyGesture(Path.Combine(participantFolder, "2.xml"), new BodyGesture() { Name = "empty" });
+                    BodyGestureIO.WriteBodyGesture(Path.Combine(participantFolder, "3.xml"), MakeGesture("p" + p + "-b", 4, p));
+                }
+                var progress = new List<double>();
+
+                List<List<BodyGesture>> data = BodyGestureIO.ReadDataset(folder, progress.Add);
+
+                Assert.AreEqual(4, data.Count);
+                Assert.AreEqual(4, progress.Count);
+                foreach (List<BodyGesture> participant in data)
+                {
+                    Assert.AreEqual(2, participant.Count);
+                    Assert.AreEqual(3, participant.Find(g => g.Name.EndsWith("-a")).Poses.Count);
+                }
+                Point3D joint = data[0][0].Poses[1].Joints[6];
+                Assert.AreEqual(JointType.WristLeft, joint.JointType);
+                Assert.AreEqual(-0.1, joint.Y, 1e-9);
+                Assert.AreEqual(-2.06, joint.Z, 1e-9);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
