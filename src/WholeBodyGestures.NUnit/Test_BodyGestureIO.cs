@@ -26,7 +26,7 @@ namespace WholeBodyGestures.NUnit
         }
 
         /// <summary>
-        /// Test 'ReadDataset()' on a folder of participant folders written with 'WriteBodyGesture()'
+        /// Test 'ReadDataset()' on a folder of participant folders written with 'WriteBodyGesture()': read in name order
         /// </summary>
         [Test]
         public void Test_ReadDataset()
@@ -48,10 +48,10 @@ namespace WholeBodyGestures.NUnit
 
                 Assert.AreEqual(4, data.Count);
                 Assert.AreEqual(4, progress.Count);
-                foreach (List<BodyGesture> participant in data)
+                for (int p = 1; p <= 4; p++)
                 {
-                    Assert.AreEqual(2, participant.Count);
-                    Assert.AreEqual(3, participant.Find(g => g.Name.EndsWith("-a")).Poses.Count);
+                    Assert.AreEqual(new[] { "p" + p + "-a", "p" + p + "-b" }, data[p - 1].ConvertAll(g => g.Name));
+                    Assert.AreEqual(3, data[p - 1][0].Poses.Count);
                 }
                 Point3D joint = data[0][0].Poses[1].Joints[6];
                 Assert.AreEqual(JointType.WristLeft, joint.JointType);

@@ -29,10 +29,12 @@ namespace WholeBodyGestures
         {
             List<List<BodyGesture>> result = new List<List<BodyGesture>>();
             string[] subdirectries = Directory.GetDirectories(datasetFolder);
+            Array.Sort(subdirectries, StringComparer.Ordinal);
             for (int i = 0; i < subdirectries.Length; i++) 
             {
                 List<BodyGesture> gestureClass = new List<BodyGesture>();
                 string[] files = Directory.GetFiles(subdirectries[i], "*.xml");
+                Array.Sort(files, StringComparer.Ordinal);
                 foreach (string file in files)
                 {
                     BodyGesture g = ReadBodyGesture(file);
