@@ -251,7 +251,7 @@ namespace ChildrenDatasetCompanion
 
         private void RunRCode(string inputFileName)
         {
-            string arg = String.Format("\"{0}\\{1}\" \"{0}\\{2}\"", Application.StartupPath, "growth-curves.R", inputFileName);
+            string arg = String.Format("\"{0}{3}{1}\" \"{0}{3}{2}\"", Application.StartupPath, "growth-curves.R", inputFileName, Path.DirectorySeparatorChar);
 
             var process = System.Diagnostics.Process.Start(@"Rscript", arg);
             if (process == null)
