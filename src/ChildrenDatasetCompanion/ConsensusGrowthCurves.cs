@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using WholeBodyGestures;
@@ -160,12 +161,12 @@ namespace ChildrenDatasetCompanion {
 
                     while (threshold < max)
                     {
-                        mW.WriteLine("{0},{1:.000},{2:.000}", gestureNames[gestIndex], threshold, Consensus(dissimilarity, threshold));
+                        mW.WriteLine(String.Format(CultureInfo.InvariantCulture, "{0},{1:.000},{2:.000}", gestureNames[gestIndex], threshold, Consensus(dissimilarity, threshold)));
                         threshold += coeff;
                     }
 
                     // make sure we cover the full range of thresholds until 100% of correspondences are found (consensus >= 1.0)
-                    mW.WriteLine("{0},{1:.000},{2:.000}", gestureNames[gestIndex], max, Consensus(dissimilarity, max*1.01));
+                    mW.WriteLine(String.Format(CultureInfo.InvariantCulture, "{0},{1:.000},{2:.000}", gestureNames[gestIndex], max, Consensus(dissimilarity, max*1.01)));
                 }
             }
         }

@@ -120,6 +120,7 @@ namespace ChildrenDatasetCompanion
             // 
             // cbZoomLevels
             // 
+            this.cbZoomLevels.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbZoomLevels.FormattingEnabled = true;
             this.cbZoomLevels.Items.AddRange(new object[] {
             "1.00",

@@ -48,6 +48,7 @@ namespace ChildrenDatasetCompanion
 
         private void LoadDataset(string baseFolder)
         {
+            loadToolStripMenuItem.Enabled = false;
             datasetSummaryToFileToolStripMenuItem.Enabled = false;
             computeDissimilarityconsensusToolStripMenuItem.Enabled = false;
 
@@ -85,6 +86,14 @@ namespace ChildrenDatasetCompanion
         // Called back in the main thread by the background worker thread when the dataset has been loaded
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            loadToolStripMenuItem.Enabled = true;
+            if (e.Error != null)
+            {
+                progressBarLoadDataset.Hide();
+                System.Windows.Forms.MessageBox.Show("Cannot read the dataset: " + e.Error.Message);
+                return;
+            }
+
             // Show statistics
             int numTotalPoses = 0;
             int numTotalGestures = 0;
@@ -119,7 +128,8 @@ namespace ChildrenDatasetCompanion
             for (int i = 0; i < dataset.Data.Count; i++)
                 lbParticipants.Items.Add((i+1).ToString());
 
-            lbParticipants.SelectedIndex = 0;
+            if (dataset.Data.Count > 0)
+                lbParticipants.SelectedIndex = 0;
 
             lbParticipant.Show();
             lbGesture.Show();
@@ -129,7 +139,7 @@ namespace ChildrenDatasetCompanion
             progressBarLoadDataset.Hide();
 
             datasetSummaryToFileToolStripMenuItem.Enabled = true;
-            computeDissimilarityconsensusToolStripMenuItem.Enabled = true;
+            computeDissimilarityconsensusToolStripMenuItem.Enabled = dataset.Data.Count > 0;
         }
 
         private void lbParticipants_SelectedIndexChanged(object sender, EventArgs e)
@@ -158,7 +168,7 @@ namespace ChildrenDatasetCompanion
 
                 groupBoxGestureInfo.Show();
 
-                timerPlayback.Interval = (int) ((playbackGesture.GetProductionTimeInMilliseconds() / (playbackGesture.Poses.Count-1))*0.95);
+                timerPlayback.Interval = Math.Max(1, (int) ((playbackGesture.GetProductionTimeInMilliseconds() / Math.Max(1, playbackGesture.Poses.Count-1))*0.95));
                 timerPlayback.Enabled = true;
             }
         }
@@ -217,7 +227,7 @@ namespace ChildrenDatasetCompanion
                     GestureCentroid = playbackGesture.GetCentroidPoint(),
                     ShowGestureBBox = false,
                     ShowAxes = true,
-                    ZoomLevel = Double.Parse(cbZoomLevels.SelectedItem.ToString())
+                    ZoomLevel = Double.Parse(cbZoomLevels.SelectedItem.ToString(), System.Globalization.CultureInfo.InvariantCulture)
                 });
         }
 
@@ -233,34 +243,41 @@ namespace ChildrenDatasetCompanion
                     {
                         BodyGesture currGesture = dataset.Data[iParticipantID][iTrialID];
 
-                        outFile.WriteLine("{0},{1},{2},{3},{4:.00}",
+                        outFile.WriteLine(String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4:.00}",
                             dataset.Participants[iParticipantID].ID,
                             iTrialID + 1,
                             currGesture.Name,
                             currGesture.Poses.Count,
                             currGesture.GetProductionTimeInMilliseconds()
-                            );
+                            ));
                     }
                 }
             }
 
             // Display 
-            System.Diagnostics.Process.Start("explorer.exe", Application.StartupPath);
+            System.Diagnostics.Process.Start("explorer.exe", Environment.CurrentDirectory);
         }
 
 
         private void RunRCode(string inputFileName)
         {
-            string arg = String.Format("\"{0}{3}{1}\" \"{0}{3}{2}\"", Application.StartupPath, "growth-curves.R", inputFileName, Path.DirectorySeparatorChar);
+            string arg = String.Format("\"{0}{3}{1}\" \"{2}\"", Application.StartupPath, "growth-curves.R", Path.GetFullPath(inputFileName), Path.DirectorySeparatorChar);
 
-            var process = System.Diagnostics.Process.Start(@"Rscript", arg);
+            System.Diagnostics.Process process = null;
+            try
+            {
+                process = System.Diagnostics.Process.Start(@"Rscript", arg);
+            }
+            catch (Win32Exception)
+            {
+            }
             if (process == null)
             {
                 System.Windows.Forms.MessageBox.Show("Cannot execute R script. Is R installed?");
                 return;
             }
             else
-                System.Diagnostics.Process.Start("explorer.exe", Application.StartupPath);
+                System.Diagnostics.Process.Start("explorer.exe", Environment.CurrentDirectory);
         }
 
         private void minToolStripMenuItem_Click(object sender, EventArgs e)

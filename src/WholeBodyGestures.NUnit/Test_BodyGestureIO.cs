@@ -1,6 +1,8 @@
 using NUnit.Framework;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 
 namespace WholeBodyGestures.NUnit
 {
@@ -55,12 +57,48 @@ namespace WholeBodyGestures.NUnit
                 }
                 Point3D joint = data[0][0].Poses[1].Joints[6];
                 Assert.AreEqual(JointType.WristLeft, joint.JointType);
-                Assert.AreEqual(-0.1, joint.Y, 1e-9);
-                Assert.AreEqual(-2.06, joint.Z, 1e-9);
+                Assert.AreEqual(0.1, joint.Y, 1e-9);
+                Assert.AreEqual(2.06, joint.Z, 1e-9);
             }
             finally
             {
                 Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// Test 'WriteBodyGesture()' and 'ReadBodyGesture()' under a culture with comma decimals and a dotted capital i:
+        /// the file keeps dot decimals and reads back the same in any culture
+        /// </summary>
+        [Test]
+        public void Test_WriteBodyGesture_Culture()
+        {
+            string fileName = Path.GetTempFileName();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                BodyGesture gesture = MakeGesture("wave", 2, 1);
+                gesture.Poses[1].Timestamp = 33.5;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+                BodyGestureIO.WriteBodyGesture(fileName, gesture);
+                BodyGesture turkish = BodyGestureIO.ReadBodyGesture(fileName);
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+                BodyGesture invariant = BodyGestureIO.ReadBodyGesture(fileName);
+
+                foreach (BodyGesture read in new[] { turkish, invariant })
+                {
+                    Assert.AreEqual(33.5, read.Poses[1].Timestamp, 1e-9);
+                    Assert.AreEqual(20, read.Poses[1].Joints.Count);
+                    Point3D joint = read.Poses[1].Joints[6];
+                    Assert.AreEqual(0.11, joint.X, 1e-9);
+                    Assert.AreEqual(0.1, joint.Y, 1e-9);
+                    Assert.AreEqual(2.06, joint.Z, 1e-9);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                File.Delete(fileName);
             }
         }
     }

@@ -194,6 +194,16 @@ namespace WholeBodyGestures.NUnit
             Point3D right = pose_1.Joints[(int)JointType.HandRight];
             Assert.AreEqual(Color.Orange.ToArgb(), picture.GetPixel((int)((left.X + 1) / 2 * 400), (int)((left.Y + 1) / 2 * 300)).ToArgb());
             Assert.AreEqual(Color.DarkRed.ToArgb(), picture.GetPixel((int)((right.X + 1) / 2 * 400), (int)((right.Y + 1) / 2 * 300)).ToArgb());
+
+            // the pose's and the gesture's bounding boxes: their left side runs at X = -0.6 from Y = -0.45 to 0.45
+            BodyGesture gesture = new BodyGesture();
+            gesture.Poses.Add(pose_1);
+            BodyPose.BodyPoseToBitmapDrawingSettings settings = new BodyPose.BodyPoseToBitmapDrawingSettings(2, 4);
+            settings.ShowGestureBBox = true;
+            settings.GestureBBox = gesture.GetBoundingCuboid();
+            settings.GestureCentroid = gesture.GetCentroidPoint();
+            picture = pose_1.ToBitmap(400, 300, settings);
+            Assert.AreNotEqual(Color.White.ToArgb(), picture.GetPixel(80, 105).ToArgb());
         }
     }
 }

@@ -1,7 +1,9 @@
 using ChildrenDatasetCompanion;
 using NUnit.Framework;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 
 namespace WholeBodyGestures.NUnit
 {
@@ -10,7 +12,8 @@ namespace WholeBodyGestures.NUnit
     {
         /// <summary>
         /// Test 'ComputeGrowthCurves()' for every dissimilarity measure: one curve per gesture,
-        /// thresholds never falling, consensus in [0, 100] and reaching 100 at the end of each curve
+        /// thresholds never falling, consensus in [0, 100] and reaching 100 at the end of each curve,
+        /// written with dot decimals under a culture with comma decimals
         /// </summary>
         [Test]
         public void Test_ComputeGrowthCurves()
@@ -19,6 +22,8 @@ namespace WholeBodyGestures.NUnit
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             Directory.SetCurrentDirectory(folder);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             try
             {
                 Dataset dataset = new Dataset() { Participants = Dataset.CHI_2019_Children.Participants, Data = new List<List<BodyGesture>>() };
@@ -39,11 +44,12 @@ namespace WholeBodyGestures.NUnit
                     for (int i = 1; i < lines.Length; i++)
                     {
                         string[] row = lines[i].Split(',');
+                        Assert.AreEqual(3, row.Length, lines[i]);
                         if (!curves.ContainsKey(row[0]))
                         {
                             curves[row[0]] = new List<double[]>();
                         }
-                        curves[row[0]].Add(new[] { double.Parse(row[1]), double.Parse(row[2]) });
+                        curves[row[0]].Add(new[] { double.Parse(row[1], CultureInfo.InvariantCulture), double.Parse(row[2], CultureInfo.InvariantCulture) });
                     }
                     CollectionAssert.AreEquivalent(new[] { "wave", "jump" }, curves.Keys);
                     foreach (List<double[]> curve in curves.Values)
@@ -60,6 +66,7 @@ namespace WholeBodyGestures.NUnit
             }
             finally
             {
+                Thread.CurrentThread.CurrentCulture = culture;
                 Directory.SetCurrentDirectory(currentDirectory);
                 Directory.Delete(folder, true);
             }

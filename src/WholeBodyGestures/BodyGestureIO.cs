@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -80,7 +81,7 @@ namespace WholeBodyGestures
                 {
                     if (reader.NodeType == XmlNodeType.Element)
                     {
-                        switch (reader.Name.ToUpper())
+                        switch (reader.Name.ToUpperInvariant())
                         {
                             case "BODYGESTURE":
                                 result.Name = reader["Name"];
@@ -91,14 +92,14 @@ namespace WholeBodyGestures
                                     result.Poses.Add(cPose);
                                 }
                                 cPose = new BodyPose();
-                                cPose.Timestamp = double.Parse(reader["Time"]);                                
+                                cPose.Timestamp = double.Parse(reader["Time"], CultureInfo.InvariantCulture);                                
                                 break;
                             case "JOINT":                                
                                 cPose.Joints.Add(new Point3D()
                                 {
-                                    X = double.Parse(reader["X"]),
-                                    Y = -double.Parse(reader["Y"]), // inverted y-axis for Kinect v1
-                                    Z = -double.Parse(reader["Z"]),
+                                    X = double.Parse(reader["X"], CultureInfo.InvariantCulture),
+                                    Y = -double.Parse(reader["Y"], CultureInfo.InvariantCulture), // inverted y-axis for Kinect v1
+                                    Z = -double.Parse(reader["Z"], CultureInfo.InvariantCulture),
                                     JointType = (JointType)Enum.Parse(typeof(JointType), reader["Type"])
                                 });
                                 break;
@@ -125,10 +126,10 @@ namespace WholeBodyGestures
                 writer.WriteLine("<BodyGesture Name=\"{0}\" Postures=\"{1}\">", gesture.Name, gesture.Poses.Count);
                 foreach (BodyPose pose in gesture.Poses)
                 {
-                    writer.WriteLine("\t<BodyPosture Time=\"{0}\" Joints=\"{1}\">", pose.Timestamp, pose.Joints.Count);
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, "\t<BodyPosture Time=\"{0}\" Joints=\"{1}\">", pose.Timestamp, pose.Joints.Count));
                     foreach (Point3D joint in pose.Joints)
                     {
-                        writer.WriteLine("\t\t<Joint Type=\"{0}\" X=\"{1}\" Y=\"{2}\" Z=\"{3}\" />", joint.JointType.ToString(), joint.X, joint.Y, joint.Z);
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, "\t\t<Joint Type=\"{0}\" X=\"{1}\" Y=\"{2}\" Z=\"{3}\" />", joint.JointType.ToString(), joint.X, -joint.Y, -joint.Z)); // y and z inverted back, as in ReadBodyGesture
                     }
                     writer.WriteLine("\t</BodyPosture>");
                 }

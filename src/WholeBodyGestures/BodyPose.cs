@@ -244,11 +244,11 @@ namespace WholeBodyGestures
                             Cuboid bbox = GetBoundingCuboid();
                             Point poseTopLeft = Point3DToScreen(bbox.TopLeft, width, height, drawingSettings.ZoomLevel);
                             Point poseBottomRight = Point3DToScreen(bbox.BottomRight, width, height, drawingSettings.ZoomLevel);
-                            graphic.DrawRectangle(Pens.LightGray, poseTopLeft.X, poseBottomRight.Y, poseBottomRight.X - poseTopLeft.X, -(poseBottomRight.Y - poseTopLeft.Y));
+                            graphic.DrawRectangle(Pens.LightGray, poseTopLeft.X, poseTopLeft.Y, poseBottomRight.X - poseTopLeft.X, poseBottomRight.Y - poseTopLeft.Y);
                             bbox = drawingSettings.GestureBBox;
                             Point gestureTopLeft = Point3DToScreen(bbox.TopLeft, width, height, drawingSettings.ZoomLevel);
                             Point gestureBottomRight = Point3DToScreen(bbox.BottomRight, width, height, drawingSettings.ZoomLevel);
-                            graphic.DrawRectangle(Pens.Gray, gestureTopLeft.X, gestureBottomRight.Y, gestureBottomRight.X - gestureTopLeft.X, -(gestureBottomRight.Y - gestureTopLeft.Y));
+                            graphic.DrawRectangle(Pens.Gray, gestureTopLeft.X, gestureTopLeft.Y, gestureBottomRight.X - gestureTopLeft.X, gestureBottomRight.Y - gestureTopLeft.Y);
                             Point gestureCenter = Point3DToScreen(drawingSettings.GestureCentroid, width, height, drawingSettings.ZoomLevel);
                             graphic.FillEllipse(Brushes.Gray, gestureCenter.X - jointPen, gestureCenter.Y - jointPen, 2 * jointPen, 2 * jointPen);
 
