@@ -14,7 +14,8 @@ namespace ChildrenDatasetCompanion {
 
         public ConsensusGrowthCurves(Dataset dataset)
         {
-            this.dataset = dataset;
+            // a copy, as the gestures are resampled and normalized in place
+            this.dataset = new Dataset() { Participants = dataset.Participants, Data = dataset.Data.Select(pp => pp.Select(g => g.Clone()).ToList()).ToList() };
         }
 
         public string ComputeGrowthCurves(string dissimilarityFunction, Aggregator aggregatorFunction)

@@ -13,7 +13,7 @@ namespace WholeBodyGestures.NUnit
         /// <summary>
         /// Test 'ComputeGrowthCurves()' for every dissimilarity measure: one curve per gesture,
         /// thresholds never falling, consensus in [0, 100] and reaching 100 at the end of each curve,
-        /// written with dot decimals under a culture with comma decimals
+        /// written with dot decimals under a culture with comma decimals, and the dataset left as it was
         /// </summary>
         [Test]
         public void Test_ComputeGrowthCurves()
@@ -63,6 +63,7 @@ namespace WholeBodyGestures.NUnit
                         Assert.AreEqual(100, curve[curve.Count - 1][1]);
                     }
                 }
+                Assert.AreEqual(11, dataset.Data[0][0].Poses.Count);
             }
             finally
             {
