@@ -95,7 +95,7 @@ namespace ChildrenDatasetCompanion {
         {
             // get the data
             List<string> gestureNames = dataset.Data[0].Select(x => x.Name).Distinct().ToList();
-            var gestures = new List<double[,]>();
+            var dissimilarityMatrices = new List<double[,]>();
 
             // for every gesture type
             foreach (string gestureType in gestureNames)
@@ -143,18 +143,18 @@ namespace ChildrenDatasetCompanion {
                         dissimilarity[j, i] = dissim;
                     }
                 }
-                gestures.Add(dissimilarity);
+                dissimilarityMatrices.Add(dissimilarity);
             }
 
-            using (StreamWriter mW = new StreamWriter(outputFileName))
+            using (StreamWriter writer = new StreamWriter(outputFileName))
             {
                 // for every possible threshold compute consensus
                 int pointsCount = 50;
 
-                mW.WriteLine("Gesture,Threshold,Consensus");
+                writer.WriteLine("Gesture,Threshold,Consensus");
                 for (int gestIndex = 0; gestIndex < gestureNames.Count; gestIndex++)
                 {
-                    double[,] dissimilarity = gestures[gestIndex];
+                    double[,] dissimilarity = dissimilarityMatrices[gestIndex];
 
                     double max = Enumerable.Max(dissimilarity.Cast<double>());
                     double coeff = max / (pointsCount - 1);
@@ -162,12 +162,12 @@ namespace ChildrenDatasetCompanion {
 
                     while (threshold < max)
                     {
-                        mW.WriteLine(String.Format(CultureInfo.InvariantCulture, "{0},{1:.000},{2:.000}", gestureNames[gestIndex], threshold, Consensus(dissimilarity, threshold)));
+                        writer.WriteLine(String.Format(CultureInfo.InvariantCulture, "{0},{1:.000},{2:.000}", gestureNames[gestIndex], threshold, Consensus(dissimilarity, threshold)));
                         threshold += coeff;
                     }
 
                     // make sure we cover the full range of thresholds until 100% of correspondences are found (consensus >= 1.0)
-                    mW.WriteLine(String.Format(CultureInfo.InvariantCulture, "{0},{1:.000},{2:.000}", gestureNames[gestIndex], max, Consensus(dissimilarity, max*1.01)));
+                    writer.WriteLine(String.Format(CultureInfo.InvariantCulture, "{0},{1:.000},{2:.000}", gestureNames[gestIndex], max, Consensus(dissimilarity, max*1.01)));
                 }
             }
         }

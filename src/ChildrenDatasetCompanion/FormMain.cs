@@ -144,12 +144,12 @@ namespace ChildrenDatasetCompanion
 
         private void lbParticipants_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int iPrticipantID = lbParticipants.SelectedIndex;
-            if (iPrticipantID >= 0)
+            int iParticipantID = lbParticipants.SelectedIndex;
+            if (iParticipantID >= 0)
             {
                 lbGestures.Items.Clear();
-                for (int i = 0; i < dataset.Data[iPrticipantID].Count; i++)
-                    lbGestures.Items.Add(dataset.Data[iPrticipantID][i].Name);
+                for (int i = 0; i < dataset.Data[iParticipantID].Count; i++)
+                    lbGestures.Items.Add(dataset.Data[iParticipantID][i].Name);
             }
         }
 

@@ -52,13 +52,13 @@ namespace WholeBodyGestures.NUnit
             {
                 pose_1.Joints.Add(new Point3D { X = -i, Y = 2 * i, Z = i * i + 2 * i + 5 });
             }
-            Cuboid door = pose_1.GetBoundingCuboid();
-            Assert.AreEqual(-99, door.TopLeft.X);
-            Assert.AreEqual(0, door.TopLeft.Y);
-            Assert.AreEqual(5, door.TopLeft.Z);
-            Assert.AreEqual(0, door.BottomRight.X);
-            Assert.AreEqual(2 * 99, door.BottomRight.Y);
-            Assert.AreEqual(99 * 99 + 2 * 99 + 5, door.BottomRight.Z);
+            Cuboid cuboid = pose_1.GetBoundingCuboid();
+            Assert.AreEqual(-99, cuboid.TopLeft.X);
+            Assert.AreEqual(0, cuboid.TopLeft.Y);
+            Assert.AreEqual(5, cuboid.TopLeft.Z);
+            Assert.AreEqual(0, cuboid.BottomRight.X);
+            Assert.AreEqual(2 * 99, cuboid.BottomRight.Y);
+            Assert.AreEqual(99 * 99 + 2 * 99 + 5, cuboid.BottomRight.Z);
         }
 
         /// <summary>

@@ -203,7 +203,7 @@ namespace WholeBodyGestures
                         
 
                         Point3D[] jointsDepth = new Point3D[Joints.Count];
-                        double[] index2 = new double[Joints.Count];
+                        double[] depthKeys = new double[Joints.Count];
                         for (int p = 0; p < Joints.Count; p++)
                         {
                             jointsDepth[p] = new Point3D()
@@ -213,9 +213,9 @@ namespace WholeBodyGestures
                                 Z = Joints[p].Z,
                                 JointType = Joints[p].JointType
                             };
-                            index2[p] = -jointsDepth[p].Z;
+                            depthKeys[p] = -jointsDepth[p].Z;
                         }
-                        Array.Sort(index2, jointsDepth);
+                        Array.Sort(depthKeys, jointsDepth);
                         foreach (Point3D joint in jointsDepth)
                         {
                             Point jointPosition = Point3DToScreen(joint, width, height, drawingSettings.ZoomLevel);
