@@ -261,7 +261,7 @@ namespace ChildrenDatasetCompanion
 
         private void RunRCode(string inputFileName)
         {
-            string arg = String.Format("\"{0}{3}{1}\" \"{2}\"", Application.StartupPath, "growth-curves.R", Path.GetFullPath(inputFileName), Path.DirectorySeparatorChar);
+            string arg = String.Format("\"{0}\" \"{1}\"", Path.Combine(Application.StartupPath, "growth-curves.R"), Path.GetFullPath(inputFileName));
 
             System.Diagnostics.Process process = null;
             try
